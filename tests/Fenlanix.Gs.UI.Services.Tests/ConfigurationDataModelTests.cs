@@ -16,6 +16,11 @@ namespace Fenlanix.Gs.UI.Services.Tests
 
         private readonly ConfigurationDataModel model = ConfigurationDataModel.GetInstance();
 
+        public ConfigurationDataModelTests()
+        {
+            File.Delete(customFilePath);
+        }
+
         public void Dispose()
         {
             File.Delete(customFilePath);
