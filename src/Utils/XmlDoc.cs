@@ -32,7 +32,7 @@ namespace Fenlanix.Gs.UI.Services.Utils
         {
             if (xmlOPEnum == XmlOP.Load)
             {
-                doc.LoadXml(customFilePath);
+                doc.Load(customFilePath);
             }
             else
             {
@@ -45,7 +45,7 @@ namespace Fenlanix.Gs.UI.Services.Utils
             XmlDocument xmlDocument = new XmlDocument();
             if (xmlOPEnum == XmlOP.Load)
             {
-                xmlDocument.LoadXml(customFilePath);
+                xmlDocument.Load(customFilePath);
             }
             else
             {
