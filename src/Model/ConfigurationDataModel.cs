@@ -103,7 +103,7 @@ namespace Fenlanix.Gs.UI.Services.Model
                 if (nodeListTag.Count == 0)
                 {
                     var nodeTag = doc.CreateElement("FeedbackNotificationDate");
-                    nodeTag.InnerText = DateTime.Now.Date.ToString(); ;
+                    nodeTag.InnerText = DateTime.Now.Date.ToString();
                     doc.DocumentElement.AppendChild(nodeTag);
                     doc.Save(customFilePath);
                     _logger.LogMsg("Added Notification Date Tag ", System.Reflection.MethodBase.GetCurrentMethod().Name);
