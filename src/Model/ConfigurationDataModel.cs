@@ -68,8 +68,7 @@ namespace Fenlanix.Gs.UI.Services.Model
                 //If not exist, generate a new custome xml file.
                 if (!File.Exists(customFilePath))
                 {
-                    var cusomconfigFile = File.Create(customFilePath);
-                    cusomconfigFile.Close();
+                    File.Create(customFilePath).Close();
                     CreateXML(customFilePath);
 
                 }
@@ -84,8 +83,7 @@ namespace Fenlanix.Gs.UI.Services.Model
 
         string GetCustomFilePath()
         {
-            string customFilePath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "PELLABEX\\Gaming Suite\\Config"), "GamingSuiteSettings.xml");
-            return customFilePath;
+            return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "PELLABEX\\Gaming Suite\\Config"), "GamingSuiteSettings.xml");
         }
 
         public void UpdateShowFeedbackNotificationTag(string reminderStatus)
