@@ -110,8 +110,8 @@ namespace Fenlanix.Gs.UI.Services.Model
             {
                 DateTime dateTime = DateTime.Now;
                 _logger.LogMsg("Send request to agent through Pipe", System.Reflection.MethodBase.GetCurrentMethod().Name);
-                List<T> requestStringList = new List<T> { agentRequest };
-                string requestString = JsonConvert.SerializeObject(requestStringList);
+                List<T> requestList = new List<T> { agentRequest };
+                string requestString = JsonConvert.SerializeObject(requestList);
 
                 Byte[] requestMessage = new System.Text.ASCIIEncoding().GetBytes(requestString);
                 _logger.LogMsg("Writing data to pipe ", System.Reflection.MethodBase.GetCurrentMethod().Name);
@@ -120,7 +120,7 @@ namespace Fenlanix.Gs.UI.Services.Model
                 _logger.LogMsg("Writing data to pipe at the time-- " + dateTime.ToString("dd / MM / yyyy HH: mm:ss.fff") + "--  " + requestString, System.Reflection.MethodBase.GetCurrentMethod().Name);
                 // Flushes data to pipe & returns immediately.
                 iFileStream.Flush();
-                requestStringList.Clear();
+                requestList.Clear();
             }
             catch (Exception ex)
             {
