@@ -18,12 +18,18 @@ namespace Fenlanix.Gs.UI.Services.Tests
 
         public ConfigurationDataModelTests()
         {
-            File.Delete(customFilePath);
+            if (File.Exists(customFilePath))
+            {
+                File.Delete(customFilePath);
+            }
         }
 
         public void Dispose()
         {
-            File.Delete(customFilePath);
+            if (File.Exists(customFilePath))
+            {
+                File.Delete(customFilePath);
+            }
         }
 
         private static XmlElement Tag(XmlDocument doc, string tagName)
