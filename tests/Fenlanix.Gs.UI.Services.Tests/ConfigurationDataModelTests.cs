@@ -18,13 +18,18 @@ namespace Fenlanix.Gs.UI.Services.Tests
 
         public ConfigurationDataModelTests()
         {
-            if (File.Exists(customFilePath))
-            {
-                File.Delete(customFilePath);
-            }
+            DeleteSettingsFile();
         }
 
         public void Dispose()
+        {
+            DeleteSettingsFile();
+        }
+
+        /// <summary>
+        /// Deletes the settings file; its folder may not exist yet.
+        /// </summary>
+        private static void DeleteSettingsFile()
         {
             if (File.Exists(customFilePath))
             {
